@@ -1,0 +1,9 @@
+namespace Design_Pattners.Composite
+{
+    /// <summary>
+    /// A component that holds no children.
+    /// </summary>
+    public interface ILeaf : IComponent
+    {
+    }
+}
