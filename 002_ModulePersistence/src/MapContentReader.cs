@@ -103,7 +103,7 @@ namespace Module_Persistence
                     tmp++;
                 }
 
-                l = new Layer2D(lstTiles, columns, rows, height, width, lstBlkstr);
+                l = new Layer2D(lstTiles, columns, rows, width, height, lstBlkstr);
 
                 m.Add(l);
 
