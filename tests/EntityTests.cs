@@ -30,10 +30,10 @@ namespace Module_Tests
             var sub = new Map2D();
             sub.Init();
 
-            world.Add(a);
-            world.Add(sub);
             sub.Add(b);
             sub.Add(c);
+            world.Add(a);
+            world.Add(sub);
             world.Add(d);
 
             Assert.Equal(2, sub.NumChildLayers);

@@ -13,14 +13,12 @@ namespace Module_Basic_Entities
         }
 
         /// <summary>
-        /// Init always leaves the child list empty, so the loop below never visits a child.
+        /// Makes the child list when it is missing and initialises the children it holds.
         /// </summary>
         public override void Init()
         {
             if (_children == null)
                 _children = new List<IComponent>();
-            else
-                _children.Clear();
 
             foreach (MapComponent child in _children)
             {
@@ -116,8 +114,7 @@ namespace Module_Basic_Entities
         }
 
         /// <summary>
-        /// The child is reset with Init before it joins the list, which empties the list of any
-        /// child map.
+        /// The child is initialised with Init before it joins the list; a child map keeps its children.
         /// </summary>
         public override void Add<MapComponent>(MapComponent c)
         {
