@@ -116,13 +116,13 @@ namespace Module_Basic_Entities
         /// <summary>
         /// The child is initialised with Init before it joins the list; a child map keeps its children.
         /// </summary>
-        public override void Add<MapComponent>(MapComponent c)
+        public override void Add<T>(T c)
         {
             c.Init();
             _children.Add(c);
         }
 
-        public override void Remove<MapComponent>(MapComponent c)
+        public override void Remove<T>(T c)
         {
             _children.Remove(c);
         }
