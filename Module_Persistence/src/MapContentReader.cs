@@ -18,7 +18,7 @@ namespace Module_Persistence
             Map2D existingInstance)
         {
             List<List<Tile>> lstTiles = null;
-            List<Tile> lstRow = null;
+            List<Tile> lstColumn = null;
 
             List<BLKSTR> lstBlkstr = null;
             Tile e;
@@ -36,7 +36,7 @@ namespace Module_Persistence
             do
             {
                 lstTiles = new List<List<Tile>>();
-                lstRow = new List<Tile>();
+                lstColumn = new List<Tile>();
 
                 #region READ MARKERS - Leo Markers
                 lstBlkstr = new List<BLKSTR>();
@@ -66,13 +66,13 @@ namespace Module_Persistence
                 Texture2D texture = input.ReadExternalReference<Texture2D>();
 
                 //Setup Layers
-                int layerSetupCount = 0;
-                int j = 0;
-                int tmp = 0;
+                int tileCount = 0;
+                int column = 0;
+                int row = 0;
 
                 // Reads exactly columns * rows tiles; if either is zero, the layer has no tiles
-                // and no rows.
-                while (layerSetupCount < columns * rows)
+                // and no columns.
+                while (tileCount < columns * rows)
                 {
                     e = input.ReadObject<Tile>(
                         new TileCustomContentTypeReader(typeof(Tile)));
@@ -80,44 +80,43 @@ namespace Module_Persistence
                     //Setup de position Vector2 of the Tile. This operation sets the position
                     //based on the information of the matrix of the tile.
                     e.Position = new Vector2(
-                        j * width,
-                        tmp * height);
+                        column * width,
+                        row * height);
 
-                    lstRow.Add(e);
+                    lstColumn.Add(e);
 
-                    //When full, we push into new row list. This is in base of the Tile list
+                    //When full, we push the column list into the grid. This is in base of the Tile list
                     //Geven as the parameter.
-                    if (rows * j + tmp >= j * rows + rows - 1)
+                    if (rows * column + row >= column * rows + rows - 1)
                     {
-                        j++;
-                        // Set to -1 because the tmp++ below brings it back to 0 for the next list.
-                        tmp = -1;
+                        column++;
+                        // Set to -1 because the row++ below brings it back to 0 for the next list.
+                        row = -1;
 
-                        lstTiles.Add(lstRow);
+                        lstTiles.Add(lstColumn);
 
-                        //We create new row list to add again the tiles to the grid.
-                        lstRow = new List<Tile>();
+                        //We create a new column list to add again the tiles to the grid.
+                        lstColumn = new List<Tile>();
                     }
 
-                    layerSetupCount++;
-                    tmp++;
+                    tileCount++;
+                    row++;
                 }
 
                 l = new Layer2D(lstTiles, columns, rows, width, height, lstBlkstr);
 
                 m.Add(l);
 
-                //To build the widget we need to pass the Time Set Location and the
-                //Animation Speed
-                int initialTimeFrame = input.ReadObject<int>();
-                int animationTimeFrame = input.ReadObject<int>();
+                //The rows and columns of the tile strip give the source rectangles of the tiles.
+                int stripRows = input.ReadObject<int>();
+                int stripColumns = input.ReadObject<int>();
                 // Unused value, but it must still be consumed to keep the stream aligned for the
                 // next layer.
                 input.ReadObject<int>();
 
                 // The texture must be assigned before building the source rectangles from it.
                 l.TileStripTexture = texture;
-                l.BuildSourceRectanglesTileStrip(initialTimeFrame, animationTimeFrame);
+                l.BuildSourceRectanglesTileStrip(stripRows, stripColumns);
 
                 numLayerCount++;
             } while (numLayerCount < numLayers);
