@@ -9,8 +9,6 @@ namespace Module_Persistence
     /// </summary>
     class TileCustomContentTypeReader : ContentTypeReader
     {
-        static int x;
-
         public TileCustomContentTypeReader(Type targetType)
             : base(targetType)
         {

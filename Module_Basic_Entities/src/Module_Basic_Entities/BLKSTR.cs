@@ -19,12 +19,8 @@ namespace Module_Basic_Entities
 
         public override string ToString()
         {
-            string s = "";
-
             // Only User1 and User2 are shown in the text.
-            s = string.Format("Block Informations:\nUser1: {0}\nUser2: {1}\n", User1, User2);
-
-            return s;
+            return string.Format("Block Informations:\nUser1: {0}\nUser2: {1}\n", User1, User2);
         }
     }
 }

@@ -15,12 +15,8 @@ namespace Module_Basic_Entities
 
         #region Constructor
 
-        /// <summary>
-        /// Tiles is assigned an empty list and then replaced by the given list on the next line.
-        /// </summary>
         public Layer(List<List<Tile>> list, int mapWidth, int mapHeight, List<BLKSTR> blocks)
         {
-            this.Tiles = new List<List<Tile>>();
             this.helperPosition = new Vector2();
             this.tiles = list;
             this.MapWidth = mapWidth;

@@ -46,11 +46,7 @@ namespace Module_Basic_Entities
 
         public override string ToString()
         {
-            string s = "";
-
-            s = string.Format("Tile Informations:\nId: {0}\nWalkable: {1}\nPosition: {2}\n", Id, Walkable, Position);
-
-            return s;
+            return string.Format("Tile Informations:\nId: {0}\nWalkable: {1}\nPosition: {2}\n", Id, Walkable, Position);
         }
 
     }
